@@ -10,7 +10,6 @@ namespace EasyItemAdditions
 {
     public partial class MainWindow : Window
     {
-        List<string> lstItemID = new List<string>();
 
         List<string?> lst_F_Overrides_EntPath = new List<string?>();
         List<string?> lst_F_Overrides_ComponentName = new List<string?>();

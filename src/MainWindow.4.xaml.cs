@@ -1,4 +1,3 @@
-using Backup_Converter;
 using Microsoft.Win32;
 using System;
 using System.IO;

@@ -1,13 +1,3 @@
-using EasyItemAdditions.CreateFiles;
-using EasyItemAdditions.Json.EditAPP;
-using EasyItemAdditions.Json.EditENT;
-using EasyItemAdditions.Json.EditMESH;
-using EasyItemAdditions.Json.FPtoTPP;
-using EasyItemAdditions.Json.TPtoFPP;
-using EasyItemAdditions.ModDB;
-using EasyItemAdditions.OtherItems;
-using Newtonsoft.Json;
-using Pfim;
 using System;
 using System.DirectoryServices;
 using System.IO;

@@ -13,5 +13,9 @@ namespace EasyItemAdditions
         int currentHair;
         int entStartIndex, entityNum, meshNum;
 
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -6,7 +6,6 @@ using System;
 using WF = System.Windows.Forms;
 using Microsoft.Win32;
 using System.Collections.Generic;
-using FileIO;
 
 using System.IO.Compression;
 
