@@ -33,7 +33,7 @@ namespace EasyItemAdditions
         private readonly List<string> lstEquipmentType = new List<string>();
         private readonly List<string> lstScaleToPlayer = new List<string>();
         private readonly List<string> lstIconicItem = new List<string>();
-        private List<string> saveItems;
+        private List<string> saveItems = new List<string>();
         private int saveVersion;
 
         private void FillItemLists()
