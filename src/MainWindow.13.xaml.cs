@@ -232,7 +232,7 @@ namespace EasyItemAdditions
                     ((TextBox)sender).Text = path;
                     return;
                 }
-                else if ((sender == txtMeshLoc_F_TPP_Hair && boxMeshLoc_F_TPP.SelectedIndex == 1 || sender == txtMeshLoc_F_TPP_Hair && boxMeshLoc_F_TPP.SelectedIndex == 1) && path.EndsWith(".rig"))
+                else if ((sender == txtMeshLoc_F_TPP_Hair && boxMeshLoc_F_TPP.SelectedIndex == 1 || sender == txtMeshLoc_M_TPP_Hair && boxMeshLoc_M_TPP.SelectedIndex == 1) && path.EndsWith(".rig"))
                 {
                     if (path.Contains("base\\"))
                     {
@@ -241,7 +241,7 @@ namespace EasyItemAdditions
                     }
                     ((TextBox)sender).Text = path;
                 }
-                else if ((sender == txtMeshLoc_F_TPP_Hair && boxMeshLoc_F_TPP.SelectedIndex == 2 || sender == txtMeshLoc_F_TPP_Hair && boxMeshLoc_F_TPP.SelectedIndex == 2) && path.EndsWith(".animgraph"))
+                else if ((sender == txtMeshLoc_F_TPP_Hair && boxMeshLoc_F_TPP.SelectedIndex == 2 || sender == txtMeshLoc_M_TPP_Hair && boxMeshLoc_M_TPP.SelectedIndex == 2) && path.EndsWith(".animgraph"))
                 {
                     if (path.Contains("base\\"))
                     {

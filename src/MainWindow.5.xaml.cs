@@ -29,6 +29,7 @@ namespace EasyItemAdditions
             }
 
             CreateIcon();
+            GetItemType();
 
             if (editMode)
             {
@@ -141,7 +142,7 @@ namespace EasyItemAdditions
                 else if (IconPath.EndsWith(".bmp")) { iconExt = ".bmp"; }
                 else if (IconPath.EndsWith(".jpg")) { iconExt = ".jpg"; }
 
-                IconFilePath = iconFolder + fileName + ".xbm";
+                IconFilePath = iconFolder + fileName + (isExtra_IconM ? "_f" : "") + ".xbm";
                 IconFilePath = IconFilePath.TrimStart('\\');
                 isExtra_Icon = false;
 
@@ -248,7 +249,7 @@ namespace EasyItemAdditions
                     else if (IconPathM.EndsWith(".bmp")) { iconExt = ".bmp"; }
                     else if (IconPathM.EndsWith(".jpg")) { iconExt = ".jpg"; }
 
-                    IconM = iconFolder + fileName + ".xbm";
+                    IconM = iconFolder + fileName + "_m.xbm";
                     IconM = IconM.TrimStart('\\');
                     isAtlasM = false;
 
@@ -324,7 +325,7 @@ namespace EasyItemAdditions
 
             if (create_TPP_F)
             {
-                isTPP = true; meshCount = 0; hairCount = 0; currentHair = 0; entStartIndex = 0; entityNum = 1; meshNum = 1; gender = "f";
+                isTPP = true; meshCount = 0; hairCount = 0; currentHair = 1; entStartIndex = 0; entityNum = 1; meshNum = 1; gender = "f";
 
                 lst_Create_MeshPath.Clear();
                 foreach (String item in lst_F_TPP_MeshPath) { lst_Create_MeshPath.Add(item); meshCount++; } // setting mesh file path string list
@@ -494,7 +495,7 @@ namespace EasyItemAdditions
             }
             if (create_TPP_M)
             {
-                isTPP = true; meshCount = 0; hairCount = 0; currentHair = 0; entStartIndex = 0; entityNum = 1; meshNum = 1; gender = "m";
+                isTPP = true; meshCount = 0; hairCount = 0; currentHair = 1; entStartIndex = 0; entityNum = 1; meshNum = 1; gender = "m";
 
                 lst_Create_MeshPath.Clear();
                 foreach (String item in lst_M_TPP_MeshPath) { lst_Create_MeshPath.Add(item); meshCount++; } // setting mesh file path string list

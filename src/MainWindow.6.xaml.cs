@@ -156,7 +156,7 @@ namespace EasyItemAdditions
                             editFile = editFile.Replace("<CRUID>", ((App)Application.Current)._ENT_ID);
                             editFile = editFile.Replace("<COMP_A>", ((App)Application.Current)._ENT_A_ANIM);
                             editFile = editFile.Replace("<COMP_B>", ((App)Application.Current)._ENT_B_ANIM);
-                            editFile = editFile.Replace("<ITEM_NUM>", item.ToString());
+                            editFile = editFile.Replace("<ITEM_NUM>", (++item).ToString());
                             editFile = editFile.Replace("<NUM_TYPE>", numType.ToString());
                             editFile = editFile.Replace("<NUM>", nr.ToString() + entityNum.ToString("00"));
                             editFile = editFile.Replace("<RIG>", rigpath);
