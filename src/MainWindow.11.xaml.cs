@@ -142,7 +142,7 @@ namespace EasyItemAdditions
 
                         firstTag_F = true;
                         int hairsVal_F = 0;
-                        foreach (string checkIs_F in workingList_IsHair_F)
+                        foreach (var (checkIs_F, chunk_F) in workingList_IsHair_F.Zip(workingList_Chunk_F))
                         {
                             if (checkIs_F == "1")
                             {
@@ -151,7 +151,7 @@ namespace EasyItemAdditions
                                 else
                                     editFile = editFile.Replace("<OVERRIDE_F>", ((App)System.Windows.Application.Current)._G_APP_OVERRIDE_F);
 
-                                editFile = editFile.Replace("<CHUNK>", workingList_Chunk_F.ElementAt(hairsVal_F));
+                                editFile = editFile.Replace("<CHUNK>", chunk_F);
                                 editFile = editFile.Replace("<MESH_NAME>", "hair_" + (hairsVal_F + 1).ToString("00"));
 
                                 if (firstTag_F)
@@ -205,7 +205,7 @@ namespace EasyItemAdditions
 
                         firstTag_M = true;
                         int hairsVal_M = 0;
-                        foreach (string checkIs_M in workingList_IsHair_M)
+                        foreach (var (checkIs_M, chunk_M) in workingList_IsHair_M.Zip(workingList_Chunk_M))
                         {
                             if (checkIs_M == "1")
                             {
@@ -214,7 +214,7 @@ namespace EasyItemAdditions
                                 else
                                     editFile = editFile.Replace("<OVERRIDE_M>", ((App)System.Windows.Application.Current)._G_APP_OVERRIDE_M);
 
-                                editFile = editFile.Replace("<CHUNK>", workingList_Chunk_M.ElementAt(hairsVal_M));
+                                editFile = editFile.Replace("<CHUNK>", chunk_M);
                                 editFile = editFile.Replace("<MESH_NAME>", "hair_" + (hairsVal_M + 1).ToString("00"));
 
                                 if (firstTag_M)
@@ -278,7 +278,7 @@ namespace EasyItemAdditions
 
                         firstTag_F = true;
                         int hairsVal_F = 0;
-                        foreach (string checkIs_F in workingList_IsHair_F)
+                        foreach (var (checkIs_F, chunk_F) in workingList_IsHair_F.Zip(workingList_Chunk_F))
                         {
                             if (checkIs_F == "1")
                             {
@@ -287,7 +287,7 @@ namespace EasyItemAdditions
                                 else
                                     editFile = editFile.Replace("<OVERRIDE_F>", ((App)System.Windows.Application.Current)._G_APP_OVERRIDE_F);
 
-                                editFile = editFile.Replace("<CHUNK>", workingList_Chunk_F.ElementAt(hairsVal_F));
+                                editFile = editFile.Replace("<CHUNK>", chunk_F);
                                 editFile = editFile.Replace("<MESH_NAME>", "hair_" + (hairsVal_F + 1).ToString("00"));
 
                                 if (firstTag_F)
@@ -340,7 +340,7 @@ namespace EasyItemAdditions
 
                         firstTag_M = true;
                         int hairsVal_M = 0;
-                        foreach (string checkIs_M in workingList_IsHair_M)
+                        foreach (var (checkIs_M, chunk_M) in workingList_IsHair_M.Zip(workingList_Chunk_M))
                         {
                             if (checkIs_M == "1")
                             {
@@ -349,7 +349,7 @@ namespace EasyItemAdditions
                                 else
                                     editFile = editFile.Replace("<OVERRIDE_M>", ((App)System.Windows.Application.Current)._G_APP_OVERRIDE_M);
 
-                                editFile = editFile.Replace("<CHUNK>", workingList_Chunk_M.ElementAt(hairsVal_M));
+                                editFile = editFile.Replace("<CHUNK>", chunk_M);
                                 editFile = editFile.Replace("<MESH_NAME>", "hair_" + (hairsVal_M + 1).ToString("00"));
 
                                 if (firstTag_M)
@@ -480,13 +480,13 @@ namespace EasyItemAdditions
 
                         firstTag_F = true;
                         int hairsVal_F = 0;
-                        foreach (string checkIs_F in workingList_IsHair_F)
+                        foreach (var (checkIs_F, chunk_F) in workingList_IsHair_F.Zip(workingList_Chunk_F))
                         {
                             if (checkIs_F == "1")
                             {
                                 new_APP = new_APP.Replace("<NEW_OVERRIDE_F>", "," + ((App)System.Windows.Application.Current)._G_APP_OVERRIDE_F);
 
-                                new_APP = new_APP.Replace("<CHUNK>", workingList_Chunk_F.ElementAt(hairsVal_F));
+                                new_APP = new_APP.Replace("<CHUNK>", chunk_F);
                                 new_APP = new_APP.Replace("<MESH_NAME>", "hair_" + (hairsVal_F + 1).ToString("00"));
 
                                 if (firstTag_F)
@@ -503,10 +503,6 @@ namespace EasyItemAdditions
                         }
 
                         new_APP = new_APP.Replace("<APP_NAME>", "default");
-                        if (!add_Overrides_F)
-                        {
-                            new_APP = new_APP.Replace("<NEW_OVERRIDE_F>", @"");
-                        }
                         new_APP = new_APP.Replace("<VALUE_F>", "");
                     }
                     // MESH HAIR MALE
@@ -540,13 +536,13 @@ namespace EasyItemAdditions
 
                         firstTag_M = true;
                         int hairsVal_M = 0;
-                        foreach (string checkIs_M in workingList_IsHair_M)
+                        foreach (var (checkIs_M, chunk_M) in workingList_IsHair_M.Zip(workingList_Chunk_M))
                         {
                             if (checkIs_M == "1")
                             {
                                 new_APP = new_APP.Replace("<NEW_OVERRIDE_M>", "," + ((App)System.Windows.Application.Current)._G_APP_OVERRIDE_M);
 
-                                new_APP = new_APP.Replace("<CHUNK>", workingList_Chunk_M.ElementAt(hairsVal_M));
+                                new_APP = new_APP.Replace("<CHUNK>", chunk_M);
                                 new_APP = new_APP.Replace("<MESH_NAME>", "hair_" + (hairsVal_M + 1).ToString("00"));
 
                                 if (firstTag_M)
@@ -563,11 +559,15 @@ namespace EasyItemAdditions
                         }
 
                         new_APP = new_APP.Replace("<APP_NAME>", "default");
-                        if (!add_Overrides_M)
-                        {
-                            new_APP = new_APP.Replace("<NEW_OVERRIDE_M>", @"");
-                        }
                         new_APP = new_APP.Replace("<VALUE_M>", "");
+                    }
+                    if (!add_Overrides_F)
+                    {
+                        new_APP = new_APP.Replace("<NEW_OVERRIDE_F>", @"");
+                    }
+                    if (!add_Overrides_M)
+                    {
+                        new_APP = new_APP.Replace("<NEW_OVERRIDE_M>", @"");
                     }
 
                     editFile = editFile.Replace("<NEW_APP>", new_APP);
@@ -678,6 +678,7 @@ namespace EasyItemAdditions
                         count_over++;
                         isFirst = false;
                     }
+                    editFile = editFile.Replace("<NEW_OVERRIDE_F>\r\n            ],", "\r\n            ],"); // hair definitions close their own list
                     editFile = editFile.Replace("<NEW_OVERRIDE_F>", "\r\n            ],");
                 }
                 if (add_Overrides_M)
@@ -703,6 +704,7 @@ namespace EasyItemAdditions
                         count_over++;
                         isFirst = false;
                     }
+                    editFile = editFile.Replace("<NEW_OVERRIDE_M>\r\n            ],", "\r\n            ],"); // hair definitions close their own list
                     editFile = editFile.Replace("<NEW_OVERRIDE_M>", "\r\n            ],");
                 }
 

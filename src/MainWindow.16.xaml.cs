@@ -410,8 +410,8 @@ namespace EasyItemAdditions
                 ShowInfoMessage();
             }
             else if (File.Exists(projectPath + "\\" + fileNameProject + ".archive") &&
-                     !File.Exists(projectPath + "\\" + fileNameProject + ".xl") &&
-                     !File.Exists(projectPath + "\\" + fileNameProject + ".yaml"))
+                     (!File.Exists(projectPath + "\\" + fileNameProject + ".xl") ||
+                     !File.Exists(projectPath + "\\" + fileNameProject + ".yaml")))
             {
                 MessageBox.Show("One of these files are missing from your project folder:" + System.Environment.NewLine + System.Environment.NewLine +
                                 projectPath + "\\" + fileNameProject + ".archive" + System.Environment.NewLine +
@@ -658,6 +658,9 @@ namespace EasyItemAdditions
                 lstItemType.Clear();
                 lstItemQuality.Clear();
                 lstItemVendor.Clear();
+                lstEquipmentType.Clear();
+                lstScaleToPlayer.Clear();
+                lstIconicItem.Clear();
 
                 lstIconPath.Clear();
                 lstIconSlot.Clear();

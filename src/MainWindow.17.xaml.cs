@@ -116,10 +116,10 @@ namespace EasyItemAdditions
 
             if (wkitBrowse.ShowDialog() == true)
             {
-                wkit = wkitBrowse.FileName;
-                txtWkitPath.Text = wkit;
+                wkit = "\"" + wkitBrowse.FileName + "\"";
+                txtWkitPath.Text = wkitBrowse.FileName;
 
-                Settings.Default.WkitLocation = wkit;
+                Settings.Default.WkitLocation = wkitBrowse.FileName;
                 Settings.Default.Save();
             }
         }
@@ -246,7 +246,8 @@ namespace EasyItemAdditions
 
             Settings.Default.WkitLocation = txtWkitPath.Text;
 
-            txtGamePath.Text = txtGamePath.Text.TrimEnd('\\') + "\\";
+            txtGamePath.Text = txtGamePath.Text.TrimEnd('\\');
+            if (!string.IsNullOrWhiteSpace(txtGamePath.Text)) txtGamePath.Text += "\\";
 
             Settings.Default.GameLocation = txtGamePath.Text;
 

@@ -164,7 +164,8 @@ public partial class MainWindow
         txtAppName_M_Overrides.Text = "default";
         foreach (CheckBox item in boxChunkMask_M_Overrides.Items) item.IsChecked = true;
 
-        txtGamePath.Text = Settings.Default.GameLocation.TrimEnd('\\') + "\\";
+        txtGamePath.Text = Settings.Default.GameLocation.TrimEnd('\\');
+        if (!string.IsNullOrWhiteSpace(txtGamePath.Text)) txtGamePath.Text += "\\";
         cmdLine = "";
         itemType = "";
         itemQuality = "";

@@ -521,6 +521,8 @@ namespace EasyItemAdditions
             mesh_Hair_M = false;
             add_Overrides_F = false;
             add_Overrides_M = false;
+            hairCount_F = 0;
+            hairCount_M = 0;
             int sectionStart = currentItem.IndexOf("[F]") + 3,
                 sectionEnd = currentItem.IndexOf("[/F]");
             string partialSection = currentItem[sectionStart..sectionEnd];
