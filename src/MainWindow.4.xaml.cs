@@ -558,7 +558,7 @@ namespace EasyItemAdditions
                     foundFile = true;
                 }
             }
-            if (File.Exists(filePath + path_entVal + fileName + "_f_hair.ent.json") && create_Hair_F)
+            if (File.Exists(filePath + path_entVal + fileName + "_f_hair.ent.json") && (create_Hair_F || create_HairCustom_F))
             {
                 var delIndex = deleteItems.IndexOf(filePath + path_entVal + fileName + "_f_hair.ent.json");
                 if (delIndex >= 0)
@@ -569,7 +569,7 @@ namespace EasyItemAdditions
                     foundFile = true;
                 }
             }
-            if (File.Exists(filePath + path_entVal + fileName + "_f_hair.ent") && create_Hair_F)
+            if (File.Exists(filePath + path_entVal + fileName + "_f_hair.ent") && (create_Hair_F || create_HairCustom_F))
             {
                 var delIndex = deleteItems.IndexOf(filePath + path_entVal + fileName + "_f_hair.ent");
                 if (delIndex >= 0)
@@ -696,7 +696,7 @@ namespace EasyItemAdditions
                     foundFile = true;
                 }
             }
-            if (File.Exists(filePath + path_entVal + fileName + "_m_hair.ent.json") && create_Hair_M)
+            if (File.Exists(filePath + path_entVal + fileName + "_m_hair.ent.json") && (create_Hair_M || create_HairCustom_M))
             {
                 var delIndex = deleteItems.IndexOf(filePath + path_entVal + fileName + "_m_hair.ent.json");
                 if (delIndex >= 0)
@@ -707,7 +707,7 @@ namespace EasyItemAdditions
                     foundFile = true;
                 }
             }
-            if (File.Exists(filePath + path_entVal + fileName + "_m_hair.ent") && create_Hair_M)
+            if (File.Exists(filePath + path_entVal + fileName + "_m_hair.ent") && (create_Hair_M || create_HairCustom_M))
             {
                 var delIndex = deleteItems.IndexOf(filePath + path_entVal + fileName + "_m_hair.ent");
                 if (delIndex >= 0)

@@ -41,6 +41,8 @@ namespace EasyItemAdditions
             }
 
             if (create_Hair_F || create_Hair_M) { CreatePartialHair(); }
+            if (create_HairCustom_F) { CreateCustomHair("f", new string[] { txtMeshLoc_F_HairBuzz.Text, txtMeshLoc_F_HairShort.Text, txtMeshLoc_F_HairLong.Text, txtMeshLoc_F_HairDreads.Text }); }
+            if (create_HairCustom_M) { CreateCustomHair("m", new string[] { txtMeshLoc_M_HairBuzz.Text, txtMeshLoc_M_HairShort.Text, txtMeshLoc_M_HairLong.Text, txtMeshLoc_M_HairDreads.Text }); }
 
             AddData();
 

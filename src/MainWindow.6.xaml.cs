@@ -103,6 +103,39 @@ namespace EasyItemAdditions
                 }
             }
         }
+        private void CreateCustomHair(string hairGender, string[] hairPaths)
+        {
+            string[] hairNames = { "buzz", "short", "long", "dreads" };
+            meshCount = 0; entStartIndex = 0; entityNum = 1; meshNum = 1; gender = hairGender;
+
+            lst_Create_MeshPath.Clear();
+            lst_Create_AppName.Clear();
+            lst_Create_ChunkMask.Clear();
+            lst_Create_CastShadows.Clear();
+            foreach (string item in hairPaths)
+            {
+                lst_Create_MeshPath.Add(item);
+                lst_Create_AppName.Add("default");
+                lst_Create_ChunkMask.Add("18446744073709551615");
+                lst_Create_CastShadows.Add("1");
+                meshCount++;
+            }
+
+            EditItemENT();
+
+            // EditItemENT names the components <AUTHOR>_<ID>_<GENDER>_<MESH_NUM>; the hair entity's are named by hair type
+            for (int i = 0; i < hairNames.Length; i++)
+            {
+                editFile = editFile.Replace("\"" + fileName + "_" + gender + "_" + (i + 1).ToString("00") + "\"", "\"" + hairNames[i] + "\"");
+            }
+
+            Directory.CreateDirectory(filePath + ent_Path);
+
+            File.WriteAllText(filePath + ent_Path + fileName + "_" + gender + "_hair.ent.json", editFile);
+            cmdLine = wkit + " convert d \"" + filePath + ent_Path + fileName + "_" + gender + "_hair.ent.json\"";
+
+            RunCommandAndWait(true);
+        }
         private void EditItemENT()
         {
             if (lst_Create_MeshPath.Count > 0)
