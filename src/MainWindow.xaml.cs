@@ -84,8 +84,6 @@ namespace EasyItemAdditions
         List<string> lst_M_PartialFPP_ChunkMask = new List<string>();
         List<string> lst_M_PartialFPP_CastShadows = new List<string>();
 
-        Process lastProcess;
-
         public MainWindow()
         {
             InitializeComponent();
@@ -108,24 +106,24 @@ namespace EasyItemAdditions
             BtnNewProject_Click(btnNewProject, null);
         }
 
-        // Runs cmdLine without a window. A batch file is only rewritten once the command started
-        // before it has ended, so that each command is read and run once.
+        // Runs cmdLine without a window. A command run from the batch file is always waited for:
+        // the next command rewrites that file and each operation deletes it when it ends.
         private void RunCommandAndWait(bool wait)
         {
             string command = cmdLine;
             if (checkRunFromBatch.IsChecked == true)
             {
-                lastProcess?.WaitForExit();
                 File.WriteAllText(projectPath + "\\" + fileNameProject + ".cmd", cmdLine);
                 command = "\"" + projectPath + "\\" + fileNameProject + ".cmd\"";
+                wait = true;
             }
             ProcessStartInfo startInfo = new ProcessStartInfo("cmd.exe", "/c \"" + command + "\"");
             startInfo.CreateNoWindow = true;
             startInfo.UseShellExecute = false;
-            lastProcess = Process.Start(startInfo);
+            Process process = Process.Start(startInfo);
             if (wait)
             {
-                lastProcess.WaitForExit();
+                process.WaitForExit();
             }
         }
     }
