@@ -217,7 +217,7 @@ namespace EasyItemAdditions
                 var index = file.LastIndexOf("\\");
                 previousIconPath = file.Substring(0, index);
 
-                if (file.Contains("base\\"))
+                if (file.Contains("base\\") && (file.EndsWith(".inkatlas") || file.EndsWith(".xbm")))
                 {
                     var file_index = file.IndexOf("base\\");
                     file = file.Substring(file_index, file.Length - file_index);
@@ -606,6 +606,7 @@ namespace EasyItemAdditions
                 }
                 else
                 {
+                    Directory.CreateDirectory(gamePath + "\\archive\\pc\\mod");
                     File.Copy(projectPath + "\\" + fileNameProject + ".archive", gamePath + "\\archive\\pc\\mod\\" + fileNameProject + ".archive", true);
                     File.Copy(projectPath + "\\" + fileNameProject + ".xl", gamePath + "\\archive\\pc\\mod\\" + fileNameProject + ".xl", true);
                 }

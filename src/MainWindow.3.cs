@@ -65,6 +65,8 @@ public partial class MainWindow
         txtMeshLoc_F_BG.Visibility = Visibility.Hidden;
         boxMeshSelection_F_TPP.Visibility = Visibility.Hidden;
         txtMeshLoc_F_TPP_Hair.Visibility = Visibility.Hidden;
+        ((ComboBoxItem)boxMeshLoc_F_TPP.Items[1]).Content = ".rig";
+        ((ComboBoxItem)boxMeshLoc_F_TPP.Items[2]).Content = ".animgraph";
 
         lstMeshes_M_TPP.Items.Clear();
         lst_M_TPP_MeshPath.Clear();
@@ -83,6 +85,8 @@ public partial class MainWindow
         txtMeshLoc_M_BG.Visibility = Visibility.Hidden;
         boxMeshSelection_M_TPP.Visibility = Visibility.Hidden;
         txtMeshLoc_M_TPP_Hair.Visibility = Visibility.Hidden;
+        ((ComboBoxItem)boxMeshLoc_M_TPP.Items[1]).Content = ".rig";
+        ((ComboBoxItem)boxMeshLoc_M_TPP.Items[2]).Content = ".animgraph";
 
         lstMeshes_F_FPP.Items.Clear();
         lst_F_FPP_MeshPath.Clear();

@@ -440,6 +440,7 @@ namespace EasyItemAdditions
 						}
 						else
 						{
+							boxHair_F.SelectedIndex = 0;
 							var _targetStr_split = _targetStr.Split(',');
 
 							txtMeshLoc_F_HairBuzz.Text = _targetStr_split[0];
@@ -803,6 +804,7 @@ namespace EasyItemAdditions
 						else
 						{
 
+							boxHair_M.SelectedIndex = 0;
 							var _targetStr_split = _targetStr.Split(',');
 
 							txtMeshLoc_M_HairBuzz.Text = _targetStr_split[0];
