@@ -419,6 +419,7 @@ namespace EasyItemAdditions
                 lst_Overrides_ChunkMask = lst_M_Overrides_ChunkMask;
             }
 
+            if (lstOverrides.SelectedIndex < 0) return;
             lst_Overrides_EntPath.RemoveAt(lstOverrides.SelectedIndex);
             lst_Overrides_ComponentName.RemoveAt(lstOverrides.SelectedIndex);
             lst_Overrides_AppName.RemoveAt(lstOverrides.SelectedIndex);

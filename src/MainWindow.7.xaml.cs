@@ -51,6 +51,7 @@ namespace EasyItemAdditions
 
         private void BtnRemoveItem_Click(object sender, RoutedEventArgs e)
         {
+            if (listItems.SelectedIndex < 0) return;
             if (checkConfirmDelete.IsChecked == true)
             {
                 string foundMessage = "The following files will be deleted:\n\n";
@@ -406,6 +407,7 @@ namespace EasyItemAdditions
             }
             else
             {
+                deleteItems.Clear();
                 RemoveData();
             }
         }
