@@ -415,11 +415,11 @@ namespace EasyItemAdditions
             }
             if (command == "39")
             {
-                result = "Toenails Left";
+                result = "ToenailsLeft";
             }
             if (command == "40")
             {
-                result = "Toenails Right";
+                result = "ToenailsRight";
             }
             if (command == "41")
             {
