@@ -10,6 +10,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
@@ -86,9 +88,10 @@ namespace EasyItemAdditions
 
                 // Replace swaps every remaining occurrence, not just the first. If a name itself
                 // contains the text <DESC> or <ID>, the next lines fill it in as well. The cut
-                // text is inserted verbatim; nothing here escapes quotes or backslashes for JSON.
-                editFile = editFile.Replace("<NAME>", nameJSON);
-                editFile = editFile.Replace("<DESC>", descJSON);
+                // text is escaped for JSON, so quotes, backslashes and line breaks stay inside
+                // their string.
+                editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                 // The ID is taken whole from lstItemID, with no tag parsing and no language
                 // fallback, so every language file gets the same ID for the same item.
                 editFile = editFile.Replace("<ID>", lstItemID[i]);
@@ -181,8 +184,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -257,8 +260,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -327,8 +330,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -396,8 +399,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -465,8 +468,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -535,8 +538,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -603,8 +606,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -671,8 +674,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -738,8 +741,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -806,8 +809,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -874,8 +877,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -941,8 +944,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -1009,8 +1012,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -1076,8 +1079,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -1143,8 +1146,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -1212,8 +1215,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -1280,8 +1283,8 @@ namespace EasyItemAdditions
                     }
                     string descJSON = lstItemDesc[i].Substring(start, end - start);
 
-                    editFile = editFile.Replace("<NAME>", nameJSON);
-                    editFile = editFile.Replace("<DESC>", descJSON);
+                    editFile = editFile.Replace("<NAME>", EscapeJSON(nameJSON));
+                    editFile = editFile.Replace("<DESC>", EscapeJSON(descJSON));
                     editFile = editFile.Replace("<ID>", lstItemID[i]);
 
                     first = false;
@@ -1305,6 +1308,11 @@ namespace EasyItemAdditions
                     RunCommandAndWait(false);
                 }
             }
+        }
+
+        private static string EscapeJSON(string text)
+        {
+            return JsonEncodedText.Encode(text, JavaScriptEncoder.UnsafeRelaxedJsonEscaping).Value;
         }
     }
 }
