@@ -2893,8 +2893,8 @@ namespace EasyItemAdditions
     /// </summary>
     public App()
     {
-      // Called once per process. Each call starts its own endless waiting loop on the shared
-      // handle, so calling it again would add a second loop.
+      // Called once per process. In the first copy each call starts its own endless waiting loop
+      // on the shared handle, so calling it again would add a second loop.
       SingleInstanceWatcher();
     }
 
@@ -2925,6 +2925,7 @@ namespace EasyItemAdditions
         eventWaitHandle.Set();
         // Asks this copy to end, leaving the copy that was already running as the one in use.
         Shutdown();
+        return;
       }
       catch (WaitHandleCannotBeOpenedException)
       {
