@@ -119,11 +119,11 @@ namespace EasyItemAdditions
             string path_iconsVal = path_Icons.Replace("[item]", txtItemID.Text);
             hairCount_F = 0;
             hairCount_M = 0;
-            foreach (string glyph in lst_F_TPP_IsHair)
-                if (glyph == "1")
+            foreach (string isHair in lst_F_TPP_IsHair)
+                if (isHair == "1")
                     hairCount_F++;
-            foreach (string glyph in lst_M_TPP_IsHair)
-                if (glyph == "1")
+            foreach (string isHair in lst_M_TPP_IsHair)
+                if (isHair == "1")
                     hairCount_M++;
             foundFile = false;
             if (newProject)

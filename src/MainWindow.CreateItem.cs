@@ -104,7 +104,7 @@ namespace EasyItemAdditions
         private void CreateIcon()
         {
             Boolean isExtra = false;
-            Boolean isExtra_Icon = false;
+            Boolean isAtlas = false;
             Boolean isExtra_IconM = false;
             Boolean isExtraM = false;
             Boolean isAtlasM = false;
@@ -127,12 +127,12 @@ namespace EasyItemAdditions
             if (IconPath.EndsWith(".inkatlas"))
             {
                 IconFilePath = IconPath;
-                isExtra_Icon = true;
+                isAtlas = true;
             }
             else if (IconPath.EndsWith(".xbm"))
             {
                 IconFilePath = IconPath;
-                isExtra_Icon = false;
+                isAtlas = false;
             }
             else if (IconPath.EndsWith(".png") || IconPath.EndsWith(".tga") || IconPath.EndsWith(".dds") || IconPath.EndsWith(".bmp") || IconPath.EndsWith(".jpg"))
             {
@@ -146,7 +146,7 @@ namespace EasyItemAdditions
 
                 IconFilePath = iconFolder + fileName + (isExtra_IconM ? "_f" : "") + ".xbm";
                 IconFilePath = IconFilePath.TrimStart('\\');
-                isExtra_Icon = false;
+                isAtlas = false;
 
                 Directory.CreateDirectory(filePath + iconFolder);
 
@@ -167,7 +167,7 @@ namespace EasyItemAdditions
             else
             {
                 IconFilePath = "base\\gameplay\\gui\\common\\icons\\item_icons.inkatlas";
-                isExtra_Icon = true;
+                isAtlas = true;
                 isExtra = true;
             }
 
@@ -193,7 +193,7 @@ namespace EasyItemAdditions
                 }
             }
 
-            if (!isExtra_Icon)
+            if (!isAtlas)
             {
                 IconFilePath = IconFilePath.Replace(@"\", @"\\");
 

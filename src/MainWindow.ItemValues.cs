@@ -258,190 +258,190 @@ namespace EasyItemAdditions
             }
         }
 
-        private string GetEquipmentType(string command)
+        private string GetEquipmentType(string equipmentSlot)
         {
             string result = "";
-            if (command == "1")
+            if (equipmentSlot == "1")
             {
                 result = "Head";
             }
-            if (command == "2")
+            if (equipmentSlot == "2")
             {
                 result = "Balaclava";
             }
-            if (command == "3")
+            if (equipmentSlot == "3")
             {
                 result = "Mask";
             }
-            if (command == "4")
+            if (equipmentSlot == "4")
             {
                 result = "Glasses";
             }
-            if (command == "5")
+            if (equipmentSlot == "5")
             {
                 result = "Wreath";
             }
-            if (command == "6")
+            if (equipmentSlot == "6")
             {
                 result = "EarLeft";
             }
-            if (command == "7")
+            if (equipmentSlot == "7")
             {
                 result = "EarRight";
             }
-            if (command == "8")
+            if (equipmentSlot == "8")
             {
                 result = "Neckwear";
             }
-            if (command == "9")
+            if (equipmentSlot == "9")
             {
                 result = "NecklaceTight";
             }
-            if (command == "10")
+            if (equipmentSlot == "10")
             {
                 result = "NecklaceShort";
             }
-            if (command == "11")
+            if (equipmentSlot == "11")
             {
                 result = "NecklaceLong";
             }
-            if (command == "12")
+            if (equipmentSlot == "12")
             {
                 result = "TorsoUnder";
             }
-            if (command == "13")
+            if (equipmentSlot == "13")
             {
                 result = "TorsoInner";
             }
-            if (command == "14")
+            if (equipmentSlot == "14")
             {
                 result = "TorsoMiddle";
             }
-            if (command == "15")
+            if (equipmentSlot == "15")
             {
                 result = "TorsoOuter";
             }
-            if (command == "16")
+            if (equipmentSlot == "16")
             {
                 result = "TorsoAux";
             }
-            if (command == "17")
+            if (equipmentSlot == "17")
             {
                 result = "Back";
             }
-            if (command == "18")
+            if (equipmentSlot == "18")
             {
                 result = "ShoulderLeft";
             }
-            if (command == "19")
+            if (equipmentSlot == "19")
             {
                 result = "ShoulderRight";
             }
-            if (command == "20")
+            if (equipmentSlot == "20")
             {
                 result = "WristLeft";
             }
-            if (command == "21")
+            if (equipmentSlot == "21")
             {
                 result = "WristRight";
             }
-            if (command == "22")
+            if (equipmentSlot == "22")
             {
                 result = "HandLeft";
             }
-            if (command == "23")
+            if (equipmentSlot == "23")
             {
                 result = "HandRight";
             }
-            if (command == "24")
+            if (equipmentSlot == "24")
             {
                 result = "FingersLeft";
             }
-            if (command == "25")
+            if (equipmentSlot == "25")
             {
                 result = "FingersRight";
             }
-            if (command == "26")
+            if (equipmentSlot == "26")
             {
                 result = "FingernailsLeft";
             }
-            if (command == "27")
+            if (equipmentSlot == "27")
             {
                 result = "FingernailsRight";
             }
-            if (command == "28")
+            if (equipmentSlot == "28")
             {
                 result = "Waist";
             }
-            if (command == "29")
+            if (equipmentSlot == "29")
             {
                 result = "LegsInner";
             }
-            if (command == "30")
+            if (equipmentSlot == "30")
             {
                 result = "LegsMiddle";
             }
-            if (command == "31")
+            if (equipmentSlot == "31")
             {
                 result = "LegsOuter";
             }
-            if (command == "32")
+            if (equipmentSlot == "32")
             {
                 result = "ThighLeft";
             }
-            if (command == "33")
+            if (equipmentSlot == "33")
             {
                 result = "ThighRight";
             }
-            if (command == "34")
+            if (equipmentSlot == "34")
             {
                 result = "AnkleLeft";
             }
-            if (command == "35")
+            if (equipmentSlot == "35")
             {
                 result = "AnkleRight";
             }
-            if (command == "36")
+            if (equipmentSlot == "36")
             {
                 result = "Feet";
             }
-            if (command == "37")
+            if (equipmentSlot == "37")
             {
                 result = "ToesLeft";
             }
-            if (command == "38")
+            if (equipmentSlot == "38")
             {
                 result = "ToesRight";
             }
-            if (command == "39")
+            if (equipmentSlot == "39")
             {
                 result = "ToenailsLeft";
             }
-            if (command == "40")
+            if (equipmentSlot == "40")
             {
                 result = "ToenailsRight";
             }
-            if (command == "41")
+            if (equipmentSlot == "41")
             {
                 result = "BodyUnder";
             }
-            if (command == "42")
+            if (equipmentSlot == "42")
             {
                 result = "BodyInner";
             }
-            if (command == "43")
+            if (equipmentSlot == "43")
             {
                 result = "BodyMiddle";
             }
-            if (command == "44")
+            if (equipmentSlot == "44")
             {
                 result = "BodyOuter";
             }
-            if (command == "45")
+            if (equipmentSlot == "45")
             {
                 result = "HandPropLeft";
             }
-            if (command == "46")
+            if (equipmentSlot == "46")
             {
                 result = "HandPropRight";
             }

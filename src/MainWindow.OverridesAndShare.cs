@@ -132,18 +132,18 @@ namespace EasyItemAdditions
             dlg.Filter = ".ent|*.ent";
             if (dlg.ShowDialog() == true)
             {
-                string Path = dlg.FileName;
+                string entPath = dlg.FileName;
 
-                int index = Path.LastIndexOf(@"\");
-                previousEntPath = Path.Substring(0, index);
+                int index = entPath.LastIndexOf(@"\");
+                previousEntPath = entPath.Substring(0, index);
 
-                if (Path.Contains("base\\"))
+                if (entPath.Contains("base\\"))
                 {
-                    int base_index = Path.IndexOf("base\\");
-                    Path = Path.Substring(base_index, (Path.Length - base_index));
+                    int base_index = entPath.IndexOf("base\\");
+                    entPath = entPath.Substring(base_index, (entPath.Length - base_index));
                 }
 
-                txtEntLoc.Text = Path;
+                txtEntLoc.Text = entPath;
             }
         }
 
@@ -215,8 +215,8 @@ namespace EasyItemAdditions
             //Validation
             if (txtEntLoc.Text.Contains(@":\") && cancelEdit == false)
             {
-                string DriveInfo = txtEntLoc.Text.Substring(0, 3);
-                infoMessage.Content = "Entity paths can not include \"" + DriveInfo + "\".";
+                string drive = txtEntLoc.Text.Substring(0, 3);
+                infoMessage.Content = "Entity paths can not include \"" + drive + "\".";
                 ShowInfoMessage();
             }
             else if (!string.IsNullOrWhiteSpace(txtEntLoc.Text) && !txtEntLoc.Text.EndsWith(".ent") && cancelEdit == false) //Makes sure it has the .ent extension.
@@ -266,12 +266,12 @@ namespace EasyItemAdditions
                     }
                     if (meshGUIType == "m")
                     {
-                        List<Item> Items_Override_F = new List<Item>
+                        List<Item> Items_Override_M = new List<Item>
                                       {
                                         new Item(){ MeshPath_M=txtEntLoc.Text, AppName_M=txtComponentName.Text},
                                       };
-                        if (editModeEnt == true) { lstOverrides.Items[lstIndex] = Items_Override_F; }
-                        else { lstOverrides.Items.Add(Items_Override_F); }
+                        if (editModeEnt == true) { lstOverrides.Items[lstIndex] = Items_Override_M; }
+                        else { lstOverrides.Items.Add(Items_Override_M); }
                     }
                 }
 

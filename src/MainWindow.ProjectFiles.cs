@@ -10,9 +10,9 @@ namespace EasyItemAdditions
         private void CreateYAML()
         {
             bool first_Item = true;
-            int app = saveItems.Count;
+            int itemcount = saveItems.Count;
 
-            for (int i = 0; i < app; i++)
+            for (int i = 0; i < itemcount; i++)
             {
                 itemType = lstItemType[i];
                 currentItem = saveItems[i];
@@ -33,15 +33,15 @@ namespace EasyItemAdditions
                 }
 
                 // For Localizations, such as [ESES][/ESES]/[ENUS][/ENUS] for the English text.
-                int n, o;
-                string x;
+                int nameStart, nameEnd;
+                string nameENUS;
                 if (lstItemName[i].Contains("[ENUS]"))
                 {
-                    n = lstItemName[i].IndexOf("[ENUS]") + 6;              // Adds 6 to the start position.
-                    o = lstItemName[i].IndexOf("[/ENUS]");                 // Gets the end position.
-                    x = lstItemName[i];
-                    x = x.Substring(n, o - n);
-                    editFile = editFile.Replace("<NAME>", x);               // Adds the ItemName to the file.
+                    nameStart = lstItemName[i].IndexOf("[ENUS]") + 6;              // Adds 6 to the start position.
+                    nameEnd = lstItemName[i].IndexOf("[/ENUS]");                 // Gets the end position.
+                    nameENUS = lstItemName[i];
+                    nameENUS = nameENUS.Substring(nameStart, nameEnd - nameStart);
+                    editFile = editFile.Replace("<NAME>", nameENUS);               // Adds the ItemName to the file.
                 }
 
                 editFile = editFile.Replace("<NAME>", lstItemName[i]);      // Adds the ItemName to the file.

@@ -19,18 +19,18 @@ namespace EasyItemAdditions
         {
             var projectPathBrowse = new OpenFileDialog();
 
-            string projectDialog;
+            string projectFolder;
 
             if (Settings.Default.ProjectPath != null && Directory.Exists(Settings.Default.ProjectPath))
             {
-                projectDialog = Settings.Default.ProjectPath;
+                projectFolder = Settings.Default.ProjectPath;
             }
             else
             {
-                projectDialog = Path.Combine(Directory.GetCurrentDirectory(), "Projects");
+                projectFolder = Path.Combine(Directory.GetCurrentDirectory(), "Projects");
             }
 
-            projectPathBrowse.InitialDirectory = Path.GetFullPath(projectDialog);
+            projectPathBrowse.InitialDirectory = Path.GetFullPath(projectFolder);
             projectPathBrowse.Filter = "Easy Item Additions (*.eia)|*.eia";
 
             if (projectPathBrowse.ShowDialog() == true)

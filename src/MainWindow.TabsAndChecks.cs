@@ -285,7 +285,7 @@ namespace EasyItemAdditions
             storyboard.Children.Add(infoMessageAnimation);
             Storyboard.SetTarget(infoMessageAnimation, infoMessage);
             Storyboard.SetTargetProperty(infoMessageAnimation, new PropertyPath(OpacityProperty));
-            storyboard.Completed += delegate (object omg, EventArgs blah) { infoMessage.Visibility = Visibility.Hidden; };
+            storyboard.Completed += delegate (object sender, EventArgs e) { infoMessage.Visibility = Visibility.Hidden; };
             storyboard.Begin();
         }
 
