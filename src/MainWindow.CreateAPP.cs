@@ -119,14 +119,14 @@ namespace EasyItemAdditions
 
                         int hairMeshIndexF = currentItem.IndexOf("[F]") + 3;
                         int hairMeshEndF = currentItem.IndexOf("[/F]");
-                        string hairFEntetiesF = currentItem[hairMeshIndexF..hairMeshEndF];
-                        if (!string.IsNullOrEmpty(hairFEntetiesF))
+                        string hairEntetiesF = currentItem[hairMeshIndexF..hairMeshEndF];
+                        if (!string.IsNullOrEmpty(hairEntetiesF))
                         {
-                            if (hairFEntetiesF.Contains("[TPP]"))
+                            if (hairEntetiesF.Contains("[TPP]"))
                             {
-                                hairMeshIndexF = hairFEntetiesF.IndexOf("[TPP]") + 5;
-                                hairMeshEndF = hairFEntetiesF.IndexOf("[/TPP]");
-                                string hairTPP_F = hairFEntetiesF[hairMeshIndexF..hairMeshEndF];
+                                hairMeshIndexF = hairEntetiesF.IndexOf("[TPP]") + 5;
+                                hairMeshEndF = hairEntetiesF.IndexOf("[/TPP]");
+                                string hairTPP_F = hairEntetiesF[hairMeshIndexF..hairMeshEndF];
 
                                 hairMeshIndexF = hairTPP_F.IndexOf("[CHNK]") + 6;
                                 hairMeshEndF = hairTPP_F.IndexOf("[/CHNK]");
@@ -182,14 +182,14 @@ namespace EasyItemAdditions
 
                         int hairMeshIndexM = currentItem.IndexOf("[M]") + 3;
                         int hairMeshEndM = currentItem.IndexOf("[/M]");
-                        string hairFEntetiesM = currentItem[hairMeshIndexM..hairMeshEndM];
-                        if (!string.IsNullOrEmpty(hairFEntetiesM))
+                        string hairEntetiesM = currentItem[hairMeshIndexM..hairMeshEndM];
+                        if (!string.IsNullOrEmpty(hairEntetiesM))
                         {
-                            if (hairFEntetiesM.Contains("[TPP]"))
+                            if (hairEntetiesM.Contains("[TPP]"))
                             {
-                                hairMeshIndexM = hairFEntetiesM.IndexOf("[TPP]") + 5;
-                                hairMeshEndM = hairFEntetiesM.IndexOf("[/TPP]");
-                                string hairTPP_M = hairFEntetiesM[hairMeshIndexM..hairMeshEndM];
+                                hairMeshIndexM = hairEntetiesM.IndexOf("[TPP]") + 5;
+                                hairMeshEndM = hairEntetiesM.IndexOf("[/TPP]");
+                                string hairTPP_M = hairEntetiesM[hairMeshIndexM..hairMeshEndM];
 
                                 hairMeshIndexM = hairTPP_M.IndexOf("[CHNK]") + 6;
                                 hairMeshEndM = hairTPP_M.IndexOf("[/CHNK]");
@@ -255,14 +255,14 @@ namespace EasyItemAdditions
 
                         int hairMeshIndexF = currentItem.IndexOf("[F]") + 3;
                         int hairMeshEndF = currentItem.IndexOf("[/F]");
-                        string hairFEntetiesF = currentItem[hairMeshIndexF..hairMeshEndF];
-                        if (!string.IsNullOrEmpty(hairFEntetiesF))
+                        string hairEntetiesF = currentItem[hairMeshIndexF..hairMeshEndF];
+                        if (!string.IsNullOrEmpty(hairEntetiesF))
                         {
-                            if (hairFEntetiesF.Contains("[TPP]"))
+                            if (hairEntetiesF.Contains("[TPP]"))
                             {
-                                hairMeshIndexF = hairFEntetiesF.IndexOf("[TPP]") + 5;
-                                hairMeshEndF = hairFEntetiesF.IndexOf("[/TPP]");
-                                string hairTPP_F = hairFEntetiesF[hairMeshIndexF..hairMeshEndF];
+                                hairMeshIndexF = hairEntetiesF.IndexOf("[TPP]") + 5;
+                                hairMeshEndF = hairEntetiesF.IndexOf("[/TPP]");
+                                string hairTPP_F = hairEntetiesF[hairMeshIndexF..hairMeshEndF];
 
                                 hairMeshIndexF = hairTPP_F.IndexOf("[CHNK]") + 6;
                                 hairMeshEndF = hairTPP_F.IndexOf("[/CHNK]");
@@ -317,14 +317,14 @@ namespace EasyItemAdditions
 
                         int hairMeshIndexM = currentItem.IndexOf("[M]") + 3;
                         int hairMeshEndM = currentItem.IndexOf("[/M]");
-                        string hairFEntetiesM = currentItem[hairMeshIndexM..hairMeshEndM];
-                        if (!string.IsNullOrEmpty(hairFEntetiesM))
+                        string hairEntetiesM = currentItem[hairMeshIndexM..hairMeshEndM];
+                        if (!string.IsNullOrEmpty(hairEntetiesM))
                         {
-                            if (hairFEntetiesM.Contains("[TPP]"))
+                            if (hairEntetiesM.Contains("[TPP]"))
                             {
-                                hairMeshIndexM = hairFEntetiesM.IndexOf("[TPP]") + 5;
-                                hairMeshEndM = hairFEntetiesM.IndexOf("[/TPP]");
-                                string hairTPP_M = hairFEntetiesM[hairMeshIndexM..hairMeshEndM];
+                                hairMeshIndexM = hairEntetiesM.IndexOf("[TPP]") + 5;
+                                hairMeshEndM = hairEntetiesM.IndexOf("[/TPP]");
+                                string hairTPP_M = hairEntetiesM[hairMeshIndexM..hairMeshEndM];
 
                                 hairMeshIndexM = hairTPP_M.IndexOf("[CHNK]") + 6;
                                 hairMeshEndM = hairTPP_M.IndexOf("[/CHNK]");
@@ -457,14 +457,14 @@ namespace EasyItemAdditions
 
                         int hairMeshIndexF = currentItem.IndexOf("[F]") + 3;
                         int hairMeshEndF = currentItem.IndexOf("[/F]");
-                        string hairFEntetiesF = currentItem[hairMeshIndexF..hairMeshEndF];
-                        if (!string.IsNullOrEmpty(hairFEntetiesF))
+                        string hairEntetiesF = currentItem[hairMeshIndexF..hairMeshEndF];
+                        if (!string.IsNullOrEmpty(hairEntetiesF))
                         {
-                            if (hairFEntetiesF.Contains("[TPP]"))
+                            if (hairEntetiesF.Contains("[TPP]"))
                             {
-                                hairMeshIndexF = hairFEntetiesF.IndexOf("[TPP]") + 5;
-                                hairMeshEndF = hairFEntetiesF.IndexOf("[/TPP]");
-                                string hairTPP_F = hairFEntetiesF[hairMeshIndexF..hairMeshEndF];
+                                hairMeshIndexF = hairEntetiesF.IndexOf("[TPP]") + 5;
+                                hairMeshEndF = hairEntetiesF.IndexOf("[/TPP]");
+                                string hairTPP_F = hairEntetiesF[hairMeshIndexF..hairMeshEndF];
 
                                 hairMeshIndexF = hairTPP_F.IndexOf("[CHNK]") + 6;
                                 hairMeshEndF = hairTPP_F.IndexOf("[/CHNK]");
@@ -513,14 +513,14 @@ namespace EasyItemAdditions
 
                         int hairMeshIndexM = currentItem.IndexOf("[M]") + 3;
                         int hairMeshEndM = currentItem.IndexOf("[/M]");
-                        string hairFEntetiesM = currentItem[hairMeshIndexM..hairMeshEndM];
-                        if (!string.IsNullOrEmpty(hairFEntetiesM))
+                        string hairEntetiesM = currentItem[hairMeshIndexM..hairMeshEndM];
+                        if (!string.IsNullOrEmpty(hairEntetiesM))
                         {
-                            if (hairFEntetiesM.Contains("[TPP]"))
+                            if (hairEntetiesM.Contains("[TPP]"))
                             {
-                                hairMeshIndexM = hairFEntetiesM.IndexOf("[TPP]") + 5;
-                                hairMeshEndM = hairFEntetiesM.IndexOf("[/TPP]");
-                                string hairTPP_M = hairFEntetiesM[hairMeshIndexM..hairMeshEndM];
+                                hairMeshIndexM = hairEntetiesM.IndexOf("[TPP]") + 5;
+                                hairMeshEndM = hairEntetiesM.IndexOf("[/TPP]");
+                                string hairTPP_M = hairEntetiesM[hairMeshIndexM..hairMeshEndM];
 
                                 hairMeshIndexM = hairTPP_M.IndexOf("[CHNK]") + 6;
                                 hairMeshEndM = hairTPP_M.IndexOf("[/CHNK]");
@@ -612,38 +612,35 @@ namespace EasyItemAdditions
                 firstTag_F = true;
                 firstTag_M = true;
 
-                int index_viscolTagF=0;
-                bool isTrue;
+                int visualTagIndex=0;
                 foreach (CheckBox item in boxVisualTags_F.Items)
                 {
-                    isTrue = item.IsChecked == true;
-                    if (isTrue)
+                    if (item.IsChecked == true)
                     {
                         string tempTagF = ((App)System.Windows.Application.Current)._G_APP_TAG_F;
                         if (firstTag_F)
                             tempTagF = tempTagF.Replace(@",", @"");
-                        tempTagF = tempTagF.Replace("<NEW_TAG>", GetVisualTag(index_viscolTagF));
+                        tempTagF = tempTagF.Replace("<NEW_TAG>", GetVisualTag(visualTagIndex));
 
                         editFile = editFile.Replace("<TAG_F>", tempTagF);
                         firstTag_F = false;
                     }
-                    index_viscolTagF++;
+                    visualTagIndex++;
                 }
-                index_viscolTagF=0;
+                visualTagIndex=0;
                 foreach (CheckBox item in boxVisualTags_M.Items)
                 {
-                    isTrue = item.IsChecked == true;
-                    if (isTrue)
+                    if (item.IsChecked == true)
                     {
                         string tempTagM = ((App)System.Windows.Application.Current)._G_APP_TAG_M;
                         if (firstTag_M)
                             tempTagM = tempTagM.Replace(@",", @"");
-                        tempTagM = tempTagM.Replace("<NEW_TAG>", GetVisualTag(index_viscolTagF));
+                        tempTagM = tempTagM.Replace("<NEW_TAG>", GetVisualTag(visualTagIndex));
 
                         editFile = editFile.Replace("<TAG_M>", tempTagM);
                         firstTag_M = false;
                     }
-                    index_viscolTagF++;
+                    visualTagIndex++;
                 }
 
                 if (firstTag_F)

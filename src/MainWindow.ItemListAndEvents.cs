@@ -192,10 +192,10 @@ namespace EasyItemAdditions
         
         private void File_Drop(object sender, DragEventArgs e)
         {
-            var clickedfiles = e.Data.GetData(DataFormats.FileDrop) as string[];
-            if (clickedfiles != null)
+            var droppedFiles = e.Data.GetData(DataFormats.FileDrop) as string[];
+            if (droppedFiles != null)
             {
-                var path = clickedfiles[0];
+                var path = droppedFiles[0];
                 
                 if(sender == txtWkitPath && path.EndsWith("WolvenKit.CLI.exe"))
                 {
@@ -216,14 +216,14 @@ namespace EasyItemAdditions
                     return;
                 }
                 
-                var appearance = 0;
+                var baseIndex = 0;
                 
                 if (sender == txtIconPath && (path.EndsWith(".inkatlas") || path.EndsWith(".xbm")))
                 {
                     if (path.Contains("base\\"))
                     {
-                        appearance = path.IndexOf("base\\");
-                        path = path.Substring(appearance, path.Length - appearance);
+                        baseIndex = path.IndexOf("base\\");
+                        path = path.Substring(baseIndex, path.Length - baseIndex);
                     }
                     ((TextBox)sender).Text = path;
                 }
@@ -236,8 +236,8 @@ namespace EasyItemAdditions
                 {
                     if (path.Contains("base\\"))
                     {
-                        appearance = path.IndexOf("base\\");
-                        path = path.Substring(appearance, path.Length - appearance);
+                        baseIndex = path.IndexOf("base\\");
+                        path = path.Substring(baseIndex, path.Length - baseIndex);
                     }
                     ((TextBox)sender).Text = path;
                 }
@@ -245,8 +245,8 @@ namespace EasyItemAdditions
                 {
                     if (path.Contains("base\\"))
                     {
-                        appearance = path.IndexOf("base\\");
-                        path = path.Substring(appearance, path.Length - appearance);
+                        baseIndex = path.IndexOf("base\\");
+                        path = path.Substring(baseIndex, path.Length - baseIndex);
                     }
                     ((TextBox)sender).Text = path;
                 }
@@ -254,8 +254,8 @@ namespace EasyItemAdditions
                 {
                     if (path.Contains("base\\"))
                     {
-                        appearance = path.IndexOf("base\\");
-                        path = path.Substring(appearance, path.Length - appearance);
+                        baseIndex = path.IndexOf("base\\");
+                        path = path.Substring(baseIndex, path.Length - baseIndex);
                     }
                     ((TextBox)sender).Text = path;
                 }
@@ -285,8 +285,8 @@ namespace EasyItemAdditions
         {
             var parent = (ComboBox)((CheckBox)sender).Parent;
             Label dest;
-            BigInteger num = 1;
-            BigInteger temp2 = 0;
+            BigInteger chunkFlag = 1;
+            BigInteger chunkMask = 0;
 
             if (parent == boxChunkMask_F_TPP) dest = txtChunkMask_F_TPP;
             else if (parent == boxChunkMask_F_FPP) dest = txtChunkMask_F_FPP;
@@ -302,33 +302,32 @@ namespace EasyItemAdditions
             foreach (CheckBox item in parent.Items)
             {
                 if (item.IsChecked == true)
-                    temp2 = temp2 + num;
-                num = num * 2;
+                    chunkMask = chunkMask + chunkFlag;
+                chunkFlag = chunkFlag * 2;
             }
 
             {
-                dest.Content = temp2.ToString();
+                dest.Content = chunkMask.ToString();
             }
         }
         
         private void VisualTagsChanged(object sender, RoutedEventArgs e)
         {
-            var temp = 0;
-            var check = (ComboBox)((CheckBox)sender).Parent;
+            var count = 0;
+            var tagBox = (ComboBox)((CheckBox)sender).Parent;
             Label preview;
-            foreach (var item in check.Items)
+            foreach (var item in tagBox.Items)
             {
-                if (((CheckBox)item).IsChecked == true) temp++;
+                if (((CheckBox)item).IsChecked == true) count++;
             }
-            if (check == boxVisualTags_F) preview = labelVisualTags_F;
+            if (tagBox == boxVisualTags_F) preview = labelVisualTags_F;
             else preview = labelVisualTags_M;
-            preview.Content = ("visualTags (" + temp + ")");
+            preview.Content = ("visualTags (" + count + ")");
 
         }
         
         private string FixVisualTags(string vis)
         {
-            var vendcount = 0;
             double converted = 0;
             double num = 0;
             if (saveVersion == 1)
@@ -336,13 +335,12 @@ namespace EasyItemAdditions
                 num = Convert.ToInt32(vis);
                 for (var j = 16; j > 0; j--)
                 {
-                    double temp2 = Math.Pow(2, j - 1);
-                    if (num - temp2 >= 0)
+                    double tagFlag = Math.Pow(2, j - 1);
+                    if (num - tagFlag >= 0)
                     {
-                        num -= temp2;
-                        vendcount++;
-                        if (j < 4) converted += temp2;
-                        else converted += temp2 * 2;
+                        num -= tagFlag;
+                        if (j < 4) converted += tagFlag;
+                        else converted += tagFlag * 2;
                     }
                 }
             }
@@ -350,17 +348,15 @@ namespace EasyItemAdditions
             {
                 if (saveVersion == 2) num = Convert.ToInt32(vis);
                 else if (saveVersion < 2) num = converted;
-                vendcount = 0;
                 converted = 0;
                 for (var j = 20; j > 0; j--)
                 {
-                    double temp2 = Math.Pow(2, j - 1);
-                    if (num - temp2 >= 0)
+                    double tagFlag = Math.Pow(2, j - 1);
+                    if (num - tagFlag >= 0)
                     {
-                        num -= temp2;
-                        vendcount++;
-                        if (j < 11) converted += temp2;
-                        else converted += temp2 * 16;
+                        num -= tagFlag;
+                        if (j < 11) converted += tagFlag;
+                        else converted += tagFlag * 16;
                     }
                 }
             }
