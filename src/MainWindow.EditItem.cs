@@ -36,12 +36,12 @@ namespace EasyItemAdditions
 					ToggleButtonsEditMode();
 				}
 
-				txtItemID.Text = lstItemID[i].ToString();
+				txtItemID.Text = lstItemID[i];
 				ent_Path = path_ENT.Replace("[item]", txtItemID.Text);
 				FillLocalization();
 
 				//Set to the item slots by item chunk's type
-				string itemType = lstItemType[i].ToString();
+				string itemType = lstItemType[i];
 				if (itemType == "GenericHeadClothing")
 					boxItemSlot.SelectedIndex = 0;
 				else if (itemType == "GenericFaceClothing")
@@ -58,7 +58,7 @@ namespace EasyItemAdditions
 					boxItemSlot.SelectedIndex = 6;
 
 				//Set qualities by item chunk's quality
-				string itemQuality = lstItemQuality[i].ToString();
+				string itemQuality = lstItemQuality[i];
 				if (itemQuality == "Random")
 					boxQuality.SelectedIndex = 0;
 				else if (itemQuality == "Common")
@@ -73,7 +73,7 @@ namespace EasyItemAdditions
 					boxQuality.SelectedIndex = 5;
 
 				//Set stores to item chunk's vendors
-				string itemVendor = lstItemVendor[i].ToString();
+				string itemVendor = lstItemVendor[i];
 				double vendorFlags = Convert.ToInt32(itemVendor);
 				for (int vendorIndex = 14; vendorIndex > 0; vendorIndex--)
 				{
@@ -137,10 +137,10 @@ namespace EasyItemAdditions
 				}
 				else
 				{
-					((ComboBoxItem)boxIconPath.Items[0]).Content = lstIconPath[i].ToString();
+					((ComboBoxItem)boxIconPath.Items[0]).Content = lstIconPath[i];
 					((ComboBoxItem)boxIconPath.Items[1]).Content = "Add a second (male) icon. This is optional.";
 
-					((ComboBoxItem)boxIconSlot.Items[0]).Content = lstIconSlot[i].ToString();
+					((ComboBoxItem)boxIconSlot.Items[0]).Content = lstIconSlot[i];
 					((ComboBoxItem)boxIconSlot.Items[1]).Content = "";
 				}
 

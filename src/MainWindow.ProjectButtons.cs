@@ -23,14 +23,14 @@ namespace EasyItemAdditions
             string file;
             string relative;
 
-            if ((Button)sender == btnRelativePath_Icon)
+            if (sender == btnRelativePath_Icon)
             {
                 relative = txtIcons.Text.TrimStart('\\');
                 relative = relative.Replace("[author]", txtAuthorID.Text);
                 relative = relative.Replace("[item]", txtItemID.Text);
                 relative = relative.Replace("[project]", txtProjectID.Text);
             }
-            else if ((Button)sender == btnRelativePath_F_Overrides || (Button)sender == btnRelativePath_M_Overrides)
+            else if (sender == btnRelativePath_F_Overrides || sender == btnRelativePath_M_Overrides)
             {
                 relative = txtItemENT.Text.TrimStart('\\');
                 relative = relative.Replace("[author]", txtAuthorID.Text);
@@ -45,7 +45,7 @@ namespace EasyItemAdditions
                 relative = relative.Replace("[project]", txtProjectID.Text);
             }
 
-            if ((Button)sender == btnRelativePath_F_TPP && !string.IsNullOrWhiteSpace(txtMeshLoc_F_TPP.Text))
+            if (sender == btnRelativePath_F_TPP && !string.IsNullOrWhiteSpace(txtMeshLoc_F_TPP.Text))
             {
                 name = txtMeshLoc_F_TPP.Text.Split('\\').Last();
 
@@ -56,7 +56,7 @@ namespace EasyItemAdditions
                 txtMeshLoc_F_TPP.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_F_FPP && !string.IsNullOrWhiteSpace(txtMeshLoc_F_FPP.Text))
+            if (sender == btnRelativePath_F_FPP && !string.IsNullOrWhiteSpace(txtMeshLoc_F_FPP.Text))
             {
                 name = txtMeshLoc_F_FPP.Text.Split('\\').Last();
 
@@ -67,7 +67,7 @@ namespace EasyItemAdditions
                 txtMeshLoc_F_FPP.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_F_Partial && !string.IsNullOrWhiteSpace(txtMeshLoc_F_Partial.Text))
+            if (sender == btnRelativePath_F_Partial && !string.IsNullOrWhiteSpace(txtMeshLoc_F_Partial.Text))
             {
                 name = txtMeshLoc_F_Partial.Text.Split('\\').Last();
 
@@ -78,7 +78,7 @@ namespace EasyItemAdditions
                 txtMeshLoc_F_Partial.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_F_PartialFPP && !string.IsNullOrWhiteSpace(txtMeshLoc_F_PartialFPP.Text))
+            if (sender == btnRelativePath_F_PartialFPP && !string.IsNullOrWhiteSpace(txtMeshLoc_F_PartialFPP.Text))
             {
                 name = txtMeshLoc_F_PartialFPP.Text.Split('\\').Last();
 
@@ -89,7 +89,7 @@ namespace EasyItemAdditions
                 txtMeshLoc_F_PartialFPP.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_M_TPP && !string.IsNullOrWhiteSpace(txtMeshLoc_M_TPP.Text))
+            if (sender == btnRelativePath_M_TPP && !string.IsNullOrWhiteSpace(txtMeshLoc_M_TPP.Text))
             {
                 name = txtMeshLoc_M_TPP.Text.Split('\\').Last();
 
@@ -100,7 +100,7 @@ namespace EasyItemAdditions
                 txtMeshLoc_M_TPP.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_M_FPP && !string.IsNullOrWhiteSpace(txtMeshLoc_M_FPP.Text))
+            if (sender == btnRelativePath_M_FPP && !string.IsNullOrWhiteSpace(txtMeshLoc_M_FPP.Text))
             {
                 name = txtMeshLoc_M_FPP.Text.Split('\\').Last();
 
@@ -111,7 +111,7 @@ namespace EasyItemAdditions
                 txtMeshLoc_M_FPP.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_M_Partial && !string.IsNullOrWhiteSpace(txtMeshLoc_M_Partial.Text))
+            if (sender == btnRelativePath_M_Partial && !string.IsNullOrWhiteSpace(txtMeshLoc_M_Partial.Text))
             {
                 name = txtMeshLoc_M_Partial.Text.Split('\\').Last();
 
@@ -122,7 +122,7 @@ namespace EasyItemAdditions
                 txtMeshLoc_M_Partial.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_M_PartialFPP && !string.IsNullOrWhiteSpace(txtMeshLoc_M_PartialFPP.Text))
+            if (sender == btnRelativePath_M_PartialFPP && !string.IsNullOrWhiteSpace(txtMeshLoc_M_PartialFPP.Text))
             {
                 name = txtMeshLoc_M_PartialFPP.Text.Split('\\').Last();
 
@@ -133,19 +133,19 @@ namespace EasyItemAdditions
                 txtMeshLoc_M_PartialFPP.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_Icon && txtIconPath.Text.EndsWith(".inkatlas"))
+            if (sender == btnRelativePath_Icon && txtIconPath.Text.EndsWith(".inkatlas"))
             {
                 file = txtIconPath.Text.Split('\\').Last();
                 relative += file;
                 txtIconPath.Text = relative;
             }
-            else if ((Button)sender == btnRelativePath_Icon && txtIconPath.Text.EndsWith(".xbm"))
+            else if (sender == btnRelativePath_Icon && txtIconPath.Text.EndsWith(".xbm"))
             {
                 file = txtIconPath.Text.Split('\\').Last();
                 relative += file;
                 txtIconPath.Text = relative;
             }
-            else if ((Button)sender == btnRelativePath_Icon && !txtIconPath.Text.EndsWith(".inkatlas") &&
+            else if (sender == btnRelativePath_Icon && !txtIconPath.Text.EndsWith(".inkatlas") &&
                                                                !txtIconPath.Text.EndsWith(".xbm") &&
                                                                !txtIconPath.Text.EndsWith(".png") &&
                                                                !txtIconPath.Text.EndsWith(".tga") &&
@@ -163,7 +163,7 @@ namespace EasyItemAdditions
                 txtIconPath.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_F_Overrides && !string.IsNullOrWhiteSpace(txtEntLoc_F.Text))
+            if (sender == btnRelativePath_F_Overrides && !string.IsNullOrWhiteSpace(txtEntLoc_F.Text))
             {
                 name = txtEntLoc_F.Text.Split('\\').Last();
 
@@ -174,7 +174,7 @@ namespace EasyItemAdditions
                 txtEntLoc_F.Text = relative;
             }
 
-            if ((Button)sender == btnRelativePath_M_Overrides && !string.IsNullOrWhiteSpace(txtEntLoc_M.Text))
+            if (sender == btnRelativePath_M_Overrides && !string.IsNullOrWhiteSpace(txtEntLoc_M.Text))
             {
                 name = txtEntLoc_M.Text.Split('\\').Last();
 
@@ -245,7 +245,7 @@ namespace EasyItemAdditions
                 if (listItems.SelectedIndex + 1 < saveItems.Count)
                     belowItem = saveItems[newSelectedIndex + 1];
 
-                if ((Button)sender == btnItemMoveUp &&
+                if (sender == btnItemMoveUp &&
                     listItems.Items.Count > 1 &&
                     listItems.SelectedIndex > 0)
                 {
@@ -255,7 +255,7 @@ namespace EasyItemAdditions
                     --newSelectedIndex;
                 }
 
-                if ((Button)sender == btnItemMoveDown &&
+                if (sender == btnItemMoveDown &&
                     listItems.Items.Count > 1 &&
                     listItems.SelectedIndex + 1 < saveItems.Count)
                 {
