@@ -496,42 +496,42 @@ public partial class MainWindow
             startTag = strLoad.IndexOf("[PATH]") + 6;
             endTag = strLoad.IndexOf("[/PATH]");
             length = endTag - startTag;
-            var strLoad_2 = strLoad[startTag..(startTag + length)];
+            var strPaths = strLoad[startTag..(startTag + length)];
 
-            int start = strLoad_2.IndexOf("[LOC]") + 5;
-            int end = strLoad_2.IndexOf("[/LOC]");
+            int start = strPaths.IndexOf("[LOC]") + 5;
+            int end = strPaths.IndexOf("[/LOC]");
             int len = end - start;
-            var strLoc = strLoad_2[start..(start + len)];
+            var strLoc = strPaths[start..(start + len)];
             this.txtLoc.Text = strLoc;
 
-            start = strLoad_2.IndexOf("[GENT]") + 6;
-            end = strLoad_2.IndexOf("[/GENT]");
+            start = strPaths.IndexOf("[GENT]") + 6;
+            end = strPaths.IndexOf("[/GENT]");
             len = end - start;
-            var strGENT = strLoad_2[start..(start + len)];
+            var strGENT = strPaths[start..(start + len)];
             this.txtGroupENT.Text = strGENT;
 
-            start = strLoad_2.IndexOf("[GAPP]") + 6;
-            end = strLoad_2.IndexOf("[/GAPP]");
+            start = strPaths.IndexOf("[GAPP]") + 6;
+            end = strPaths.IndexOf("[/GAPP]");
             len = end - start;
-            var strGAPP = strLoad_2[start..(start + len)];
+            var strGAPP = strPaths[start..(start + len)];
             this.txtGroupAPP.Text = strGAPP;
 
-            start = strLoad_2.IndexOf("[IENT]") + 6;
-            end = strLoad_2.IndexOf("[/IENT]");
+            start = strPaths.IndexOf("[IENT]") + 6;
+            end = strPaths.IndexOf("[/IENT]");
             len = end - start;
-            var strIENT = strLoad_2[start..(start + len)];
+            var strIENT = strPaths[start..(start + len)];
             this.txtItemENT.Text = strIENT;
 
-            start = strLoad_2.IndexOf("[ICNS]") + 6;
-            end = strLoad_2.IndexOf("[/ICNS]");
+            start = strPaths.IndexOf("[ICNS]") + 6;
+            end = strPaths.IndexOf("[/ICNS]");
             len = end - start;
-            var strICNS = strLoad_2[start..(start + len)];
+            var strICNS = strPaths[start..(start + len)];
             this.txtIcons.Text = strICNS;
 
-            start = strLoad_2.IndexOf("[CSV]") + 5;
-            end = strLoad_2.IndexOf("[/CSV]");
+            start = strPaths.IndexOf("[CSV]") + 5;
+            end = strPaths.IndexOf("[/CSV]");
             len = end - start;
-            var strCSV = strLoad_2[start..(start + len)];
+            var strCSV = strPaths[start..(start + len)];
             this.txtItemsCSV.Text = strCSV;
         }
         else
